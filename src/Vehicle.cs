@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Vehicle : MonoBehaviour {
+
+	/// <summary>
+	/// Health cap set per vehicle in the inspector. It stays 0 unless assigned.
+	/// </summary>
+	public float maxHP = 0;
+	float hp;
+	void Start () {
+	}
+
+	void Update () {
+	}
+}
