@@ -21,6 +21,8 @@ public class ActionButtonsController : MonoBehaviour {
 	IEnumerator Start () {
 		while (GameController.instance.heli == null)
 			yield return null;
+		UpdateBtnState (BulletType.SmallMissile);
+		UpdateBtnState (BulletType.HomingMissile);
 	}
 
 
@@ -31,7 +33,7 @@ public class ActionButtonsController : MonoBehaviour {
 	/// </summary>
 	public void UpdateBtnState(BulletType bulletType) {
 		
-		if (bulletType == BulletType.SimpleGun) {
+		if (bulletType == BulletType.Bullet) {
 			
 		} else if (bulletType == BulletType.SmallMissile) {
 			

@@ -13,7 +13,7 @@ public class HeliMotor : MonoBehaviour {
 	public virtual void Update () {
 		transform.localEulerAngles = new Vector3(accel * maxPitchAngle, transform.localEulerAngles.y, transform.localEulerAngles.z);
 		transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y, steer * maxRollAngle);
-		transform.position += -horizSpeed * Vector3.right * steer;
+		transform.position += -horizSpeed * Vector3.right * steer * Time.timeScale;
 	}
 
 	public void SetAccel(float v) {

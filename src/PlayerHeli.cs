@@ -74,7 +74,7 @@ public class PlayerHeli : HeliMotor {
 				// enough for comparison, and null comes back when none qualifies.
 				if(GameController.instance.AllEnemies[i].transform.position.z > transform.position.z + 5) {
 					float dist = (GameController.instance.AllEnemies[i].transform.position - transform.position).sqrMagnitude;
-					if(minDist == -1) {
+					if(minDist == -1 && GameController.instance.AllEnemies[i].GetComponent<Enemy>().isAlive) {
 						minDist = dist;
 						minIndex = i;
 					}

@@ -37,7 +37,7 @@ public class PoolManager : MonoBehaviour {
 		// Every BulletType passed in needs a branch below, because bullet is dereferenced right
 		// after the chain.
 		GameObject bullet = null;
-		if (bulletType == BulletType.SimpleGun) {
+		if (bulletType == BulletType.Bullet) {
 			bullet = Instantiate (bulletPrefab, pos, rot) as GameObject;
 		} else if (bulletType == BulletType.SmallMissile) {
 			bullet = Instantiate (missilePrefab, pos, rot) as GameObject;
@@ -55,9 +55,9 @@ public class PoolManager : MonoBehaviour {
 	}
 
 	public void CreateBulletHitFX(BulletType bulletType, Vector3 pos, Quaternion rot) {
-		// SimpleGun gets the gun hit effect, the other listed types share the small missile
+		// Bullet gets the gun hit effect, the other listed types share the small missile
 		// explosion, and unlisted types spawn nothing.
-		if (bulletType == BulletType.SimpleGun) {
+		if (bulletType == BulletType.Bullet) {
 			Instantiate (gunBulletHitFXPrefab, pos, rot);
 		} else if (bulletType == BulletType.SmallMissile) {
 			Instantiate (smallMissileExplosion, pos, rot);

@@ -6,8 +6,9 @@ public class Vehicle : MonoBehaviour {
 	/// Health cap set per vehicle in the inspector. It stays 0 unless assigned.
 	/// </summary>
 	public float maxHP = 0;
-	float hp;
+	protected float hp;
 	void Start () {
+		hp = maxHP;
 	}
 
 	void Update () {
