@@ -84,12 +84,12 @@ static void Show () {
 		PlayerHeli heli = game.heli;
 		Console.WriteLine ($"heli at {heli.transform.position}, angles {heli.transform.localEulerAngles}, hp {heli.hp}/{heli.maxHP}, ammo {string.Join (", ", heli.bulletsCount.Select (p => p.Key + " " + p.Value))}");
 		Image bar = GameWindow.instance.hpWidget.armorCountImage;
-		Console.WriteLine ($"hp bar x {bar.rectTransform.anchoredPosition.x}, colour {bar.color}");
+		Console.WriteLine ($"hp bar x {bar.rectTransform.anchoredPosition.x:0.##}, colour {bar.color}");
 		foreach (GameObject e in game.AllEnemies)
 			Console.WriteLine ($"enemy {e.name} at {e.transform.position}: {(e.GetComponent<Enemy> ().isAlive ? "alive" : "destroyed")}");
 	}
 	if (CameraScript.instance)
-		Console.WriteLine ($"camera at {CameraScript.instance.transform.position}, angle {CameraScript.instance.transform.localEulerAngles.x}, {CameraScript.instance.state}");
+		Console.WriteLine ($"camera at {CameraScript.instance.transform.position}, angle {CameraScript.instance.transform.localEulerAngles.x:0.#}, {CameraScript.instance.state}");
 	var flying = Engine.objects.Where (g => g.activeInHierarchy && (g.GetComponent<BaseBullet> () || g.GetComponent<RecycleAfterDelay> ()));
 	Console.WriteLine ("in flight: " + string.Join (", ", flying.GroupBy (g => g.name).Select (n => n.Key + " x" + n.Count ())));
 }

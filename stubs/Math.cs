@@ -37,7 +37,7 @@ namespace UnityEngine {
 			return new Quaternion (a.x * s, a.y * s, a.z * s, (float)Math.Cos (half));
 		}
 
-		static float Degrees (double radians) => (float)((radians * 180 / Math.PI + 360) % 360);
+		static float Degrees (double radians) => ((float)(radians * 180 / Math.PI) % 360 + 360) % 360;
 
 		public static Quaternion Euler (float x, float y, float z) => Axis (Vector3.up, y) * Axis (Vector3.right, x) * Axis (Vector3.forward, z);
 
