@@ -6,10 +6,10 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, over the start program's scenes.
-public class Jobs {
+// Each test starts from a clean engine and cleared PlayerPrefs, with the start program's scenes.
+public class Play {
 
-	public Jobs () {
+	public Play () {
 		Engine.Reset ();
 		PlayerPrefs.DeleteAll ();
 		Scenes.Register ();
@@ -32,6 +32,10 @@ public class Jobs {
 		Wait (1 / 60f);
 		return GameController.instance.heli;
 	}
+}
+
+// One test a job of ../shared/JOBS.md.
+public class Jobs : Play {
 
 	[Fact]
 	public void NewGameLoadsTheFirstMission () {
@@ -151,6 +155,8 @@ public class Jobs {
 		tank.Damage (1);
 		Assert.False (tank.isAlive);
 		Assert.Same (tank.transform, Find<Transform> ("TankExplosion").parent);
+		tank.Damage (5);
+		Assert.Single (All ("TankExplosion"));
 		Wait (3.5f);
 		Assert.Empty (All ("TankBullet"));
 	}
@@ -214,9 +220,12 @@ public class Jobs {
 		Input.axes["Horizontal"] = 1;
 		settings.Show ();
 		Vector3 camera = CameraScript.instance.transform.position;
-		Wait (1);
+		GameObject bullet = PoolManager.instance.CreateBullet (BulletType.Bullet, Vector3.zero, Quaternion.identity);
+		Wait (5);
 		Assert.Equal (0, heli.transform.position.x);
 		Assert.Equal (camera, CameraScript.instance.transform.position);
+		Assert.Equal (Vector3.zero, bullet.transform.position);
+		Assert.True (bullet);
 		settings.Close ();
 		Wait (0.1f);
 		Assert.True (heli.transform.position.x > 0);
