@@ -31,7 +31,7 @@ public class Gun : MonoBehaviour {
 
 	public virtual void StartShoot (int bulletLayer = 0) {
 		isShooting = true;
-		StartCoroutine (Shoot(bulletLayer));
+		StartCoroutine ("Shoot", bulletLayer);
 		if (isAudioLoop)
 			audioSource.Play ();
 	}
@@ -47,7 +47,7 @@ public class Gun : MonoBehaviour {
 		// A non-looping gun fires one volley per StartShoot call.
 		if (isLoop) {
 			while (true) {
-				// Checked before each volley, so StopShoot takes effect within one queuePause.
+				// Checked before each volley; StopShoot also stops this coroutine by name.
 				if (!isShooting)
 					yield break;
 				if (isMine && GameController.instance.heli.GetBulletsCount (bulletType) <= 0)

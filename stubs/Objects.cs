@@ -103,8 +103,9 @@ namespace UnityEngine {
 
 		public void Invoke (string methodName, float time) { Engine.invokes.Add ((this, methodName, Time.time + time)); }
 		public void StartCoroutine (IEnumerator routine) { Engine.Run (this, routine); }
-		// As in Unity, this stops only coroutines started by name, and none are here.
-		public void StopCoroutine (string methodName) { }
+		public void StartCoroutine (string methodName, object value) { Engine.Run (this, Engine.Send (this, methodName, value) as IEnumerator, methodName); }
+		// As in Unity, this stops only coroutines started by name.
+		public void StopCoroutine (string methodName) { Engine.Stop (this, methodName); }
 		public static void print (object message) { Console.WriteLine (message); }
 	}
 

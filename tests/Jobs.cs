@@ -101,6 +101,11 @@ public class Jobs : Play {
 		Wait (0.35f);
 		input.StopShoot ();
 		Assert.Equal (8, All ("Bullet").Length);
+		int left = heli.GetBulletsCount (BulletType.Bullet);
+		input.Shoot (0);
+		Wait (0.35f);
+		input.StopShoot ();
+		Assert.Equal (left - 4, heli.GetBulletsCount (BulletType.Bullet));
 		heli.bulletsCount["SmallMissile"] = 1;
 		input.Shoot (1);
 		input.Shoot (1);
