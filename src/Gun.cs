@@ -66,10 +66,9 @@ public class Gun : MonoBehaviour {
 			return;
 		// Cleared so homing setup only touches this volley's bullets.
 		bullets.Clear ();
-		int counter = 0;
 
 		if (bulletPushType == BulletPushType.Single) {
-			bullet = PoolManager.instance.CreateBullet (bulletType, bulletPivots [counter].position, bulletPivots [counter].rotation, bulletLayer);
+			bullet = PoolManager.instance.CreateBullet (bulletType, bulletPivots [0].position, bulletPivots [0].rotation, bulletLayer);
 			bullets.Add (bullet);
 		}
 
