@@ -34,7 +34,7 @@ public class Play {
 	}
 }
 
-// One test a job of ../shared/JOBS.md.
+// One short test for each job the game offers, driven as the start program drives it.
 public class Jobs : Play {
 
 	[Fact]
